@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class MouseAimCamera : MonoBehaviour
+{
+	void Start ()
+	{
+	}
+
+	void Update ()
+	{
+	}
+}
