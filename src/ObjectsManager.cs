@@ -25,6 +25,21 @@ public class ObjectsManager : MonoBehaviour
     public GameObject[] getPlayerObjects() { return playerObjects; }
 
     public void EnableObjects(string type, bool setActive){
+        switch (type) {
+            case "player":
+                foreach (GameObject obj in playerObjects) {
+                    obj.SetActive(setActive);
+                }
+                joyStick.enabled = setActive;
+                break;
+            case "car":
+                EnableCameraAndCanvas(setActive, setActive);
+                break;
+            case "lifter":
+                EnableCameraAndCanvas(setActive, setActive);
+                lifterControls.SetActive(setActive);
+                break;
+        }
     }
 
     private void EnableCameraAndCanvas(bool enableCam,bool enableCanvas){

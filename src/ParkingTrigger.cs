@@ -82,6 +82,6 @@ public class ParkingTrigger : MonoBehaviour {
 		return isTruckParked;
 	}
     public bool getIsCageLanded() {
-        return isTruckParked;
+        return isCageLanded;
     }
 }

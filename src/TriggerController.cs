@@ -55,6 +55,8 @@ public class TriggerController : MonoBehaviour {
 			transform.GetChild (1).gameObject.SetActive (false);
             // Hands driving input to this vehicle.
             other.GetComponent<RCCCarControllerV2>().canControl = true;
+            ObjectsManager.instance.EnableObjects("car", true);
+            ObjectsManager.instance.EnableObjects("player", false);
 			other.transform.FindChild("Entrance").gameObject.SetActive(false);
             enterPressed = false;
 		}
