@@ -89,10 +89,17 @@ public class VehicleTests : GameTest
         Assert.True(game.gameCam.activeSelf);
     }
 
-    static GameObject Parking(out ParkingTrigger[] triggers, out GameObject slider)
+    GameManager game;
+    ParkingTrigger[] triggers;
+    GameObject slider, mesh;
+    Collider body;
+
+    // Level 0 with a parking of four triggers, its slider and the truck's body collider.
+    void Parking()
     {
+        game = Level(0);
         GameObject parking = Make("Parking");
-        GameObject mesh = Make("ParkingMesh", parking);
+        mesh = Make("ParkingMesh", parking);
         mesh.AddComponent<Renderer>();
         parking.AddComponent<CheckParking>().parkingMesh = new[] { mesh };
         slider = Make("ParkingSlider");
@@ -107,24 +114,14 @@ public class VehicleTests : GameTest
             triggers[i] = Make("Corner" + i, parking).AddComponent<ParkingTrigger>();
             triggers[i].ParkingSlider = slider;
         }
+        body = Make("Body", GameObject.FindGameObjectWithTag("Player"), "TruckBody").AddComponent<BoxCollider>();
         Host.Frame(0.02f);
-        return mesh;
-    }
-
-    static Collider TruckBody()
-    {
-        GameObject body = Make("Body", GameObject.FindGameObjectWithTag("Player"), "TruckBody");
-        return body.AddComponent<BoxCollider>();
     }
 
     [Fact]
     public void ParkingTheTruckForTwoAndAHalfSecondsCompletesTheLevel()
     {
-        GameManager game = Level(0);
-        ParkingTrigger[] triggers;
-        GameObject slider;
-        GameObject mesh = Parking(out triggers, out slider);
-        Collider body = TruckBody();
+        Parking();
         foreach (ParkingTrigger trigger in triggers) trigger.gameObject.SendMessage("OnTriggerEnter", body);
         Assert.True(slider.activeSelf);
         Assert.Equal(Color.green, mesh.GetComponent<Renderer>().material.GetColor("_Color"));
@@ -141,11 +138,7 @@ public class VehicleTests : GameTest
     [Fact]
     public void LeavingBeforeTheTimerEndsStopsItAndTurnsBlue()
     {
-        GameManager game = Level(0);
-        ParkingTrigger[] triggers;
-        GameObject slider;
-        GameObject mesh = Parking(out triggers, out slider);
-        Collider body = TruckBody();
+        Parking();
         triggers[0].gameObject.SendMessage("OnTriggerEnter", Make("Cage", null, "cageparkingBase").AddComponent<BoxCollider>());
         for (int i = 1; i < 4; i++) triggers[i].gameObject.SendMessage("OnTriggerEnter", body);
         Frames(1);
