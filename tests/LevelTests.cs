@@ -71,6 +71,11 @@ public class LevelTests : GameTest
         Assert.False(game.pasuePanel.activeSelf);
         Assert.Equal(1, AudioListener.volume);
         Assert.Equal(1, Time.timeScale);
+        UnityEngine.Advertisements.Advertisement.ready = false;
+        game.PasueButtonClick();
+        game.Resume();
+        UnityEngine.Advertisements.Advertisement.ready = true;
+        Assert.DoesNotContain("Advertisement", Printed(() => Frames(1)));
 
         game.Restart();
         Assert.True(game == null);

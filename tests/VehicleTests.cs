@@ -288,5 +288,11 @@ public class VehicleTests : GameTest
         truck = GameObject.FindGameObjectWithTag("Player");
         Object.FindObjectOfType<FinishPoint>().gameObject.SendMessage("OnTriggerEnter", truck.GetComponent<BoxCollider>());
         Assert.False(game.levelCompleteDialog.activeSelf);
+        game = Level(1);
+        GameObject finish = Object.FindObjectOfType<FinishPoint>().gameObject;
+        finish.SendMessage("OnTriggerEnter", Make("Cage1", null, "cage").AddComponent<BoxCollider>());
+        Assert.False(game.levelCompleteDialog.activeSelf);
+        finish.SendMessage("OnTriggerEnter", Make("Cage2", null, "cage").AddComponent<BoxCollider>());
+        Assert.True(game.levelCompleteDialog.activeSelf);
     }
 }

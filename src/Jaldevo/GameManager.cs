@@ -42,6 +42,7 @@ namespace Jaldevo
         bool canCalculateTime;
         bool levelcomplete;
         float myTime;
+        Coroutine adCoroutine;
         public Text levelCompleteTime;
 
         public static GameManager instance;
@@ -149,6 +150,7 @@ namespace Jaldevo
                     myTime = 150f;
                     break;
                 case 1:
+                    levelCages = 2;
                     levelAnimals = 2;
                     levelCollisions = 2;
                     myTime = 60f;
@@ -292,7 +294,7 @@ namespace Jaldevo
         }
         public void PasueButtonClick()
         {
-            StartCoroutine(ShowUnityAdWhenReady());
+            adCoroutine = StartCoroutine(ShowUnityAdWhenReady());
             AudioListener.volume = 0;
             pasuePanel.SetActive(true);
             // The game is nearly frozen rather than stopped. At this scale each 0.5 s
@@ -321,6 +323,8 @@ namespace Jaldevo
 
         public void Resume()
         {
+            // An ad still waiting from the pause is not shown once play goes on.
+            if (adCoroutine != null) StopCoroutine(adCoroutine);
             Time.timeScale = 1;
             AudioListener.volume = 1;
             pasuePanel.SetActive(false);

@@ -133,10 +133,11 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine.Advertisements
 {
-    // Plain stand-in for the ad service: always ready, and shows nothing.
+    // Plain stand-in for the ad service: ready unless a test says not, and shows nothing.
     public static class Advertisement
     {
-        public static bool IsReady() { return true; }
+        public static bool ready = true;
+        public static bool IsReady() { return ready; }
         public static void Show() { Console.WriteLine("[Advertisement] Show: no ad service here"); }
     }
 }
