@@ -17,8 +17,6 @@ public class AnimalTrigger : MonoBehaviour
     int levelanimals;
     int entrance;
 
-    static Dictionary<string, int> hz;
-
     // Use this for initialization
     void Start()
     {
