@@ -43,8 +43,6 @@ public class Impact : MonoBehaviour {
 }
     IEnumerator CameraRotate()
     {
-        float currentRotation = RCCCam.transform.rotation.y;
-        float targetRotation = currentRotation + 30;
         levelFailed = true;
         yield return new WaitForSeconds(3);
 
