@@ -23,7 +23,7 @@ public class ForkLiftController : MonoBehaviour
     void Start()
     {
         // Requires a child named Lifter, otherwise Start throws.
-        lifter = gameObject.transform.FindChild("Lifter").GetComponent<Transform>();
+        lifter = gameObject.transform.FindChild("Lifter");
         // X and Z stay fixed at their start values; only Y is written each step.
         lifterPos = lifter.localPosition;
 

@@ -65,7 +65,7 @@ public class ParkingTrigger : MonoBehaviour {
         string tag = other.gameObject.tag;
         if (tag == "TruckBody" || tag == "cageparkingBase")
         {
-            CheckParking.parkingTriggerCount = CheckParking.parkingTriggerCount - 1;
+            CheckParking.parkingTriggerCount--;
         }
     }
 
